@@ -52,6 +52,9 @@ public class CheckPoint : MonoBehaviour
                 Invoke("ActiveMe",2f);
                 
                 CE.SetActive(true);
+                // CE shows the time granted below, then hides itself 2 s later.
+                CE.GetComponent<CheckPoint_Extended>().Invoke("TimeExtention", 0.5f);
+                CE.GetComponent<CheckPoint_Extended>().Invoke("TimeExtention", 2.5f);
 
                 gameObject.GetComponent<AudioSource>().PlayOneShot(Sound);
 

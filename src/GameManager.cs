@@ -130,7 +130,7 @@ public class GameManager : MonoBehaviour {
 
 
 
-	    NumCoins = PlayerPrefs.GetInt("TotalCoins",0);
+	    NumCoins = PlayerPrefs.GetInt("Coins",0);
 	    TotalCoinText.text = NumCoins.ToString();
 
 
@@ -170,7 +170,7 @@ public class GameManager : MonoBehaviour {
 		DistanceCovered = Vector3.Distance (Car.gameObject.transform.position,  CheckPoint.transform.position);
 	
 	
-		if (DistanceCovered < DistanceC) {
+		if (DistanceCovered <= DistanceC) {
 			DistanceC = DistanceCovered;
 			// Progress toward the checkpoint, taking each leg as 1690 units long.
 			Distance.value = 1690 - DistanceC;
@@ -976,7 +976,7 @@ public class GameManager : MonoBehaviour {
 		public void CountCoins () {
 
 			// Each coin is saved under "Coins" at once; NumCoins is the on-screen total seeded
-			// from "TotalCoins".
+			// from "Coins".
 			PlayerPrefs.SetInt ("Coins", PlayerPrefs.GetInt ("Coins") + 1);
 
 			NumCoins =  NumCoins + 1;
