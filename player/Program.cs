@@ -9,15 +9,20 @@ using UnityEngine.UI;
 public static class Program {
 
 	public static void Main (string[] args) {
-		Host.BuildLevel = Levels.Build;
-		Host.Begin (args.Length > 0 ? int.Parse (args[0]) : 0);
-		Host.Frame ();
+		Start (args.Length > 0 ? int.Parse (args[0]) : 0);
 		Console.Write (ScreenText ());
 		string line;
 		while (!Host.Quitting && (line = Console.ReadLine ()) != null) {
 			Command (line);
 			Console.Write (ScreenText ());
 		}
+	}
+
+	// Builds the level and runs its first frame.
+	public static void Start (int level) {
+		Host.BuildLevel = Levels.Build;
+		Host.Begin (level);
+		Host.Frame ();
 	}
 
 	// wait S, key KEY, click LABEL, or the name of a public method to call on an active object.
