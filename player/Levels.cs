@@ -282,6 +282,8 @@ public static class Levels {
 		go.tag = tag;
 		if (parent) {
 			go.transform.parent = parent.transform;
+			go.transform.localPosition = new Vector3 ();
+			go.transform.localRotation = Quaternion.identity;
 		}
 		go.SetActive (active);
 		return go;
