@@ -9,9 +9,13 @@ using Xunit;
 
 // Starts a level as the player does, with the saved settings in a fresh temporary file.
 static class Play {
+	static string file;
 
 	public static void Start (int level, params string[] prefs) {
-		string file = Path.GetTempFileName ();
+		if (file != null) {
+			File.Delete (file);
+		}
+		file = Path.GetTempFileName ();
 		File.WriteAllLines (file, prefs);
 		Environment.SetEnvironmentVariable ("PLAYERPREFS_FILE", file);
 		Host.Out = TextWriter.Null;
