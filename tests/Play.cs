@@ -11,6 +11,10 @@ using Xunit;
 static class Play {
 	static string file;
 
+	static Play () {
+		AppDomain.CurrentDomain.ProcessExit += (sender, args) => File.Delete (file);
+	}
+
 	public static void Start (int level, params string[] prefs) {
 		if (file != null) {
 			File.Delete (file);

@@ -11,9 +11,22 @@ public class RaceTests {
 
 	void Race (params string[] prefs) {
 		Play.Start (1, prefs);
+		FindRaceObjects ();
+	}
+
+	void FindRaceObjects () {
 		gm = Play.Get<GameManager> ("GameManager");
 		cc = Play.Get<Car_Controller> ("Player");
 		car = cc.transform;
+	}
+
+	// Stops the spawners of traffic, coins and pick-ups, so that only what the test puts on the
+	// road meets the car.
+	void QuietRace (params string[] prefs) {
+		Race (prefs);
+		gm.CancelInvoke ("EnemyCall");
+		gm.CancelInvoke ("Coins_Distributor");
+		gm.CancelInvoke ("CallBoost");
 	}
 
 	// Puts a pooled car on the road ahead of the player's car, as EnemyCall does.
@@ -24,6 +37,17 @@ public class RaceTests {
 		enemy.transform.position = new Vector3 (car.position.x + ahead, 0, z);
 		enemy.GetComponent<EnemyCarAI> ().Speed = 50;
 		return enemy.GetComponent<EnemyCarAI> ();
+	}
+
+	// Puts a pick-up on the road 3 above the player's lane, as the pick-up spawners do.
+	GameObject PickUpAhead (int index, float ahead) {
+		GameObject pickUp = gm.PickUps[index];
+		pickUp.SetActive (true);
+		pickUp.transform.position = car.position + new Vector3 (ahead, 3, 0);
+		if (pickUp.GetComponent<EnemyCarAI> ()) {
+			pickUp.GetComponent<EnemyCarAI> ().Speed = 55.5f;
+		}
+		return pickUp;
 	}
 
 	// Moves the player's car into the lane that the object was spawned on.
@@ -54,7 +78,7 @@ public class RaceTests {
 
 	[Fact]
 	public void ClockRunsOutThenTheCarStopsAndTheRaceCounts () {
-		Race ();
+		QuietRace ();
 		gm.RemainingTime = 9;
 		Play.Do ("wait 3.5");
 		Assert.Equal ("8 s", Play.Get<Text> ("TimeText").text);
@@ -85,7 +109,7 @@ public class RaceTests {
 
 	[Fact]
 	public void SteeringStepsAcrossTheLanesUpToTheEdges () {
-		Race ();
+		QuietRace ();
 		Play.Do ("wait 2.6", "ButtonLeftPressed", "wait 1");
 		Assert.Equal (0, gm.Pos_num);
 		Assert.Equal (8, car.position.z, 2);
@@ -119,7 +143,7 @@ public class RaceTests {
 
 	[Fact]
 	public void FrontAndSideHitsPushTheTrafficWithCrashSounds () {
-		Race ();
+		QuietRace ();
 		Play.Do ("wait 2.6");
 		EnemyCarAI front = Traffic (39, 8, 0);
 		Play.Do ("wait 0.7");
@@ -136,7 +160,7 @@ public class RaceTests {
 
 	[Fact]
 	public void TrafficCarsPushEachOther () {
-		Race ();
+		QuietRace ();
 		EnemyCarAI ahead = Traffic (38, 60, -8);
 		EnemyCarAI behind = Traffic (39, 52, -8);
 		behind.Speed = 60;
@@ -147,10 +171,8 @@ public class RaceTests {
 
 	[Fact]
 	public void ShieldThrowsTheTrafficOff () {
-		Race ();
-		GameObject shield = gm.PickUps[1];
-		shield.SetActive (true);
-		shield.transform.position = car.position + new Vector3 (10, 3, 0);
+		QuietRace ();
+		PickUpAhead (1, 10);
 		Play.Do ("wait 0.5");
 		Assert.True (cc.Shield_Power);
 		Assert.NotNull (Play.Find ("Sparkles_Green"));
@@ -169,7 +191,7 @@ public class RaceTests {
 
 	[Fact]
 	public void CoinTakenAddsToTheSavedCoins () {
-		Race ("Coins=5");
+		QuietRace ("Coins=5");
 		Assert.Equal ("5", Play.Get<Text> ("TotalCoinText").text);
 		Play.Do ("Coins_Distributor");
 		GameObject coin = Play.Find ("Coin(Clone)");
@@ -190,10 +212,8 @@ public class RaceTests {
 
 	[Fact]
 	public void CoinMagnetPullsCoinsFromOtherLanes () {
-		Race ("Sound=1");
-		GameObject magnet = gm.PickUps[2];
-		magnet.SetActive (true);
-		magnet.transform.position = car.position + new Vector3 (10, 3, 0);
+		QuietRace ("Sound=1");
+		PickUpAhead (2, 10);
 		Play.Do ("wait 0.5");
 		Assert.True (cc.CoinsMagnet);
 		GameObject coin = UnityEngine.Object.Instantiate (gm.Coins, car.position + new Vector3 (30, 1.5f, 8), Quaternion.identity);
@@ -206,7 +226,7 @@ public class RaceTests {
 
 	[Fact]
 	public void BoostPickUpsCountUpAndTheThirdMakesABoost () {
-		Race ();
+		QuietRace ();
 		Play.Do ("CallBoost");
 		LaneOf (gm.PickUps[0]);
 		Play.Do ("wait 2.5");
@@ -236,11 +256,8 @@ public class RaceTests {
 
 	[Fact]
 	public void MonsterTruckRunsEightSecondsWithAWarningBlink () {
-		Race ();
-		GameObject jeep = gm.PickUps[4];
-		jeep.SetActive (true);
-		jeep.transform.position = car.position + new Vector3 (12, 3, 0);
-		jeep.GetComponent<EnemyCarAI> ().Speed = 55.5f;
+		QuietRace ();
+		PickUpAhead (4, 12);
 		Play.Do ("wait 1");
 		Assert.True (cc.Special_Vehcile);
 		Assert.NotNull (Play.Find ("MonsterJeep"));
@@ -255,13 +272,9 @@ public class RaceTests {
 
 	[Fact]
 	public void RampJumpsTheCarWithoutSteeringThenLands () {
-		Race ();
+		QuietRace ();
 		Play.Do ("wait 2.6");
-		GameObject ramp = gm.PickUps[3];
-		ramp.SetActive (true);
-		ramp.transform.position = car.position + new Vector3 (12, 3, 0);
-		ramp.GetComponent<EnemyCarAI> ().Speed = 55.5f;
-		ramp.GetComponent<JumpStopper> ().LetsOnit ();
+		PickUpAhead (3, 12).GetComponent<JumpStopper> ().LetsOnit ();
 		for (int i = 0; i < 120 && !cc.Jump; i++) {
 			Host.Frame ();
 		}
@@ -281,7 +294,7 @@ public class RaceTests {
 
 	[Fact]
 	public void NearMissGivesALittleBoost () {
-		Race ();
+		QuietRace ();
 		Play.Do ("wait 2.6");
 		Traffic (39, 8, 0);
 		Play.Do ("wait 0.1", "ButtonLeftPressed", "wait 0.1");
@@ -292,7 +305,7 @@ public class RaceTests {
 
 	[Fact]
 	public void CheckPointRefillsTheClockAndShowsTheTimeExtended () {
-		Race ();
+		QuietRace ();
 		Play.Do ("wait 3");
 		gm.RemainingTime = 12.5f;
 		Transform checkPoint = Play.Find ("CheckPoint").transform;
@@ -351,7 +364,7 @@ public class RaceTests {
 	public void PauseFreezesTheRaceAndShowsTheAd () {
 		Play.Start (0);
 		Play.Do ("Start_Btn", "wait 3");
-		Race2 ();
+		FindRaceObjects ();
 		Play.Do ("PauseBtn");
 		float x = car.position.x;
 		Play.Do ("wait 2");
@@ -360,11 +373,5 @@ public class RaceTests {
 		Assert.Null (Play.Find ("GamePlay"));
 		Assert.NotNull (Play.Find ("PausePopUp"));
 		Assert.Equal (1, Play.Printed ("[heyzap] interstitial show default"));
-	}
-
-	void Race2 () {
-		gm = Play.Get<GameManager> ("GameManager");
-		cc = Play.Get<Car_Controller> ("Player");
-		car = cc.transform;
 	}
 }
