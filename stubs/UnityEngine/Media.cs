@@ -14,7 +14,7 @@ namespace UnityEngine {
 		}
 
 		public void Play () {
-			Host.Print ("[sound] " + name + " plays " + (clip ? clip.name : "nothing"));
+			PlayOneShot (clip);
 		}
 
 		public void Stop () {
