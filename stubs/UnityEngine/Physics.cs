@@ -103,18 +103,17 @@ namespace UnityEngine {
 			List<BoxCollider> all = Colliders ();
 			HashSet<(BoxCollider, BoxCollider)> now = new HashSet<(BoxCollider, BoxCollider)> ();
 			List<(BoxCollider, BoxCollider)> entered = new List<(BoxCollider, BoxCollider)> ();
+			// Each box's body and corners, found once a step rather than once a pair.
+			Rigidbody[] body = all.ConvertAll (box => box.Body).ToArray ();
+			Vector3[] min = all.ConvertAll (box => box.Min).ToArray ();
+			Vector3[] max = all.ConvertAll (box => box.Max).ToArray ();
 			for (int i = 0; i < all.Count; i++) {
-				Rigidbody bodyA = all[i].Body;
-				Vector3 minA = all[i].Min, maxA = all[i].Max;
 				for (int j = i + 1; j < all.Count; j++) {
-					Rigidbody bodyB = all[j].Body;
-					if ((bodyA || bodyB) && bodyA != bodyB) {
-						Vector3 minB = all[j].Min, maxB = all[j].Max;
-						if (minA.x <= maxB.x && minB.x <= maxA.x && minA.y <= maxB.y && minB.y <= maxA.y && minA.z <= maxB.z && minB.z <= maxA.z) {
-							now.Add ((all[i], all[j]));
-							if (!touching.Contains ((all[i], all[j]))) {
-								entered.Add ((all[i], all[j]));
-							}
+					if ((body[i] || body[j]) && body[i] != body[j]
+						&& min[i].x <= max[j].x && min[j].x <= max[i].x && min[i].y <= max[j].y && min[j].y <= max[i].y && min[i].z <= max[j].z && min[j].z <= max[i].z) {
+						now.Add ((all[i], all[j]));
+						if (!touching.Contains ((all[i], all[j]))) {
+							entered.Add ((all[i], all[j]));
 						}
 					}
 				}
