@@ -66,11 +66,14 @@ public class CarRamp : MonoBehaviour
     }
 
     /// <summary>
-    /// Runs for any collider leaving, not only the player, restoring movement, both steering flags
-    /// and the parent's physics.
+    /// The player leaving restores movement, both steering flags and the parent's physics.
     /// </summary>
     void OnTriggerExit(Collider OtherBody)
     {
+        if (OtherBody.gameObject.tag != "Player" && OtherBody.gameObject.transform.root.tag != "Player")
+        {
+            return;
+        }
         GameManager.GetComponent<GameManager>().StopMovment = false;
         GameManager.GetComponent<GameManager>().StopControl_Jump = false;
         GameManager.GetComponent<GameManager>().Left = true;

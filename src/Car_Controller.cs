@@ -511,7 +511,7 @@ public bool AdsCheck;
                         Speed = Speed - 0.5f;
                         Invoke("CarHit", 0.01f);
                     }
-                    else if (Speed < 50)
+                    else if (Speed <= 50)
                     {
                         Invoke("IncreaseSpeed", 0.5f);
                     }

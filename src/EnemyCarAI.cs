@@ -169,7 +169,7 @@ public GameObject MonsterTruck;
 
     public void CarPushed()
     {
-        if (gameObject.name != "Ramp" || (gameObject.name != "RampJeep"))
+        if (gameObject.name != "Ramp" && (gameObject.name != "RampJeep"))
         {
 
             if (GameObject.FindWithTag("Player").GetComponent<Car_Controller>().Sheild == true)

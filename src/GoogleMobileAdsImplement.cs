@@ -24,6 +24,7 @@ public class GoogleMobileAdsImplement : MonoBehaviour {
 		else
 		{
 			Destroy(this.gameObject);
+			return;
 		}
 		if (Application.loadedLevel == 0)
 		{

@@ -136,6 +136,8 @@ public class RaceTests {
 		Assert.All (driving, c => Assert.True (c.transform.position.x > car.position.x + 50));
 		Assert.All (driving, c => Assert.Equal (50, c.GetComponent<EnemyCarAI> ().Speed));
 
+		// No new spawn may take the car back out of the pool before it is looked at.
+		gm.CancelInvoke ("EnemyCall");
 		EnemyCarAI behind = Traffic (39, -30, 0);
 		Play.Do ("wait 1");
 		Assert.False (behind.gameObject.activeSelf);
@@ -156,6 +158,24 @@ public class RaceTests {
 		Assert.True (side.MoveAway);
 		Play.Do ("ButtonLeftReleased", "wait 1.5");
 		Assert.False (side.gameObject.activeSelf);
+	}
+
+	[Fact]
+	public void FrontHitSlowsTheCarToFiftyThenItRecoversAndRampsAreNotPushed () {
+		QuietRace ();
+		EnemyCarAI ramp = PickUpAhead (3, 40).GetComponent<EnemyCarAI> ();
+		Host.Frame ();
+		ramp.CarPushed ();
+		Assert.Equal (55.5f, ramp.Speed);
+		Assert.False (ramp.Up);
+
+		// The same car in both rays: the speed steps down to 50, then climbs back.
+		cc.RO1 = cc.RO2 = gm.EnemyCars[39];
+		cc.CarHit ();
+		Play.Do ("wait 0.6");
+		Assert.Equal (50, cc.Speed);
+		Play.Do ("wait 1.5");
+		Assert.Equal (65, cc.Speed);
 	}
 
 	[Fact]
@@ -281,6 +301,13 @@ public class RaceTests {
 		Assert.True (gm.StopMovment);
 		Play.Do ("ButtonLeftPressed", "ButtonLeftReleased");
 		Assert.Equal (2, gm.Pos_num);
+		// A car that drives out of the jumper meanwhile gives no steering back.
+		Transform jumper = gm.PickUps[3].GetComponent<EnemyCarAI> ().RampCollider.transform;
+		EnemyCarAI passing = Traffic (39, jumper.position.x + 4.5f - car.position.x, jumper.position.z);
+		Play.Do ("wait 0.05");
+		passing.transform.position += new Vector3 (0, 0, 10);
+		Host.Frame ();
+		Assert.True (gm.StopMovment);
 		float highest = 0;
 		for (int i = 0; i < 180; i++) {
 			Host.Frame ();
