@@ -120,11 +120,7 @@ public class GameManager : MonoBehaviour {
 		CheckHit = true;
 		Dis_Measured = true;
 
-		// These placeholders are replaced below. CountTime reads BarText[1], so the TimePeriod
-		// slider needs at least two Text children.
-		BarText = new Text[1];
-		Bar = new Image[1];
-
+		// CountTime reads BarText[1], so the TimePeriod slider needs at least two Text children.
 		BarText = TimePeriod.GetComponentsInChildren<Text> ();
 		Bar = TimePeriod.GetComponentsInChildren<Image> ();
 
@@ -139,7 +135,7 @@ public class GameManager : MonoBehaviour {
 
    
 			// Starting gap to the checkpoint. Update only lets it shrink until the car passes.
-			DistanceC = Vector3.Distance (Car.gameObject.transform.position,  CheckPoint.transform.position);
+			DistanceC = Vector3.Distance (Car.transform.position,  CheckPoint.transform.position);
 
 
 			EngineSound ();
@@ -167,15 +163,14 @@ public class GameManager : MonoBehaviour {
 		}
 
 
-		DistanceCovered = Vector3.Distance (Car.gameObject.transform.position,  CheckPoint.transform.position);
+		DistanceCovered = Vector3.Distance (Car.transform.position,  CheckPoint.transform.position);
 	
 	
 		if (DistanceCovered <= DistanceC) {
 			DistanceC = DistanceCovered;
 			// Progress toward the checkpoint, taking each leg as 1690 units long.
 			Distance.value = 1690 - DistanceC;
-			float va = Distance.value;
-			TDI =(int) va;
+			TDI =(int) Distance.value;
 			// Total is finished legs plus this leg, divided by 3 and truncated: TDV 1690 and TDI
 			// 300 give 1990 / 3 = 663 m.
 			TDC = TDV + TDI ;
@@ -196,7 +191,7 @@ public class GameManager : MonoBehaviour {
 				
 				// Follows the current gap so shrinking resumes from it once the checkpoint lies
 				// ahead again.
-				DistanceC =  Vector3.Distance (Car.gameObject.transform.position,  CheckPoint.transform.position);
+				DistanceC =  Vector3.Distance (Car.transform.position,  CheckPoint.transform.position);
 			 	Distance.value = 0;
 		}
 
@@ -694,7 +689,7 @@ public class GameManager : MonoBehaviour {
 			// Integer Random.Range excludes the upper bound: EnemyCars needs at least 40 entries
 			// and SpawnPoints at least 5.
 			EnemyCar = EnemyCars[Random.Range(0,40)];
-			int num2 = Random.Range(0,5);
+			int Lane = Random.Range(0,5);
 
 
 
@@ -703,7 +698,7 @@ public class GameManager : MonoBehaviour {
 
 			// Each rejection retries through a zero-delay Invoke instead of recursing, so the
 			// search spreads over frames.
-			if (Car.GetComponent<Car_Controller> ().Special_Vehcile && EnemyCar.gameObject.name.ToString () == "RampJeep") {
+			if (Car.GetComponent<Car_Controller> ().Special_Vehcile && EnemyCar.name == "RampJeep") {
 				EnemyCar.SetActive (false);
 				Invoke ("EnemyCall", 0);
 				return;
@@ -711,7 +706,7 @@ public class GameManager : MonoBehaviour {
 
 			// Find sees only active objects, so a pooled vehicle already on the road is not picked
 			// again.
-			if (GameObject.Find(EnemyCar.gameObject.name) != null ) {
+			if (GameObject.Find(EnemyCar.name) != null ) {
 				
 				Invoke ("EnemyCall", 0);
 				return;
@@ -725,7 +720,7 @@ public class GameManager : MonoBehaviour {
 			}
 
 			// Never uses the same spawn lane as the previous vehicle.
-			if (num == num2){
+			if (num == Lane){
 
 				Invoke ("EnemyCall", 0);
 				return;
@@ -744,14 +739,14 @@ public class GameManager : MonoBehaviour {
 				EnemyCar.transform.rotation = Quaternion.Euler (0, 270, 0);
 			}
 
-			EnemyCar.transform.position = SpawnPoints [num2].transform.position;
+			EnemyCar.transform.position = SpawnPoints [Lane].transform.position;
 
 			if (EnemyCar.name == "Ramp" || EnemyCar.name == "RampJeep") {
 
 				EnemyCar.transform.position += new Vector3(0,3,0);
 			}
 
-			num = num2;
+			num = Lane;
 
 			EnemyCar.GetComponent<EnemyCarAI> ().Speed = 50;
 
@@ -860,8 +855,8 @@ public class GameManager : MonoBehaviour {
 		
 
 		// Coins need 5 SpawnPoints and float 1.5 units up.
-		GameObject Gameobj = Instantiate (Coins ,SpawnPoints [Random.Range(0,5)].transform.position , Quaternion.identity) as GameObject;
-		Gameobj.transform.position += new Vector3 (0, 1.5f, 0);
+		GameObject Coin = Instantiate (Coins ,SpawnPoints [Random.Range(0,5)].transform.position , Quaternion.identity);
+		Coin.transform.position += new Vector3 (0, 1.5f, 0);
 
 		// At speed 50 or below the chain is not rescheduled, so coins stop.
 		if (Car.GetComponent<Car_Controller> ().Speed >  50) {
@@ -893,7 +888,7 @@ public class GameManager : MonoBehaviour {
 
 		public void CallBoost () {
 
-		if (GameObject.Find(PickUps[0].gameObject.name) == null) {
+		if (GameObject.Find(PickUps[0].name) == null) {
 	
 			PickUps [0].SetActive (true);
 			PickUps [0].transform.position = SpawnPoints [Random.Range (0, 5)].transform.position;
@@ -925,7 +920,7 @@ public class GameManager : MonoBehaviour {
 		// Picks PickUps 3 or 4, so PickUps needs 5 entries. These spawn only in lanes 1 to 4.
 		GameObject CarGameObject = PickUps [Random.Range (3, 5)];
 
-		if (GameObject.Find (CarGameObject.gameObject.name) == null) {
+		if (GameObject.Find (CarGameObject.name) == null) {
 
 			CarGameObject.SetActive (true);
 
@@ -946,7 +941,7 @@ public class GameManager : MonoBehaviour {
 		// Picks PickUps 1 or 2.
 		GameObject PickUpGameObject = PickUps [Random.Range(1,3)];
 
-		if (GameObject.Find (PickUpGameObject.gameObject.name) == null) {
+		if (GameObject.Find (PickUpGameObject.name) == null) {
 
 			PickUpGameObject.SetActive (true);
 
@@ -990,9 +985,9 @@ public class GameManager : MonoBehaviour {
 		
 		// Crash needs at least 2 clips and Horns 3; a horn follows half the time.
 		gameObject.GetComponent<AudioSource>().PlayOneShot(Crash[Random.Range(0,2)]);
-		int num1 = Random.Range (0, 2);
+		int HornToss = Random.Range (0, 2);
 
-		if (num1 == 0) {
+		if (HornToss == 0) {
 		
 				gameObject.GetComponent<AudioSource>().PlayOneShot(Horns[Random.Range(0,3)]);
 		}
