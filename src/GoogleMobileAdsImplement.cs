@@ -5,7 +5,7 @@ using System;
 
 public class GoogleMobileAdsImplement : MonoBehaviour {
 
-	bool Check;
+	bool BannerShown;
 	BannerView bannerView;
 	InterstitialAd interstitial;
 	private string adUnitId;
@@ -76,17 +76,17 @@ public class GoogleMobileAdsImplement : MonoBehaviour {
 		print("Admob- Showing Banner Ad");
 
 		this.bannerView.Show();
-		Check = true;
+		BannerShown = true;
 	}
 	public void HideBanner()
 	{
 		print("Admob- Hide Banner Ad");
-		if (Check)
+		if (BannerShown)
 		{
 			this.bannerView.Hide();
-			Check = false;
+			BannerShown = false;
 		}
-		else if (!Check)
+		else if (!BannerShown)
 		{
 			CancelInvoke("InitBannerForSingleObj");
 			CancelInvoke("ShowBanner");

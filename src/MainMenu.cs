@@ -17,7 +17,7 @@ public class MainMenu : MonoBehaviour {
 	public GameObject RateUsPopUp;
 
 	public GameObject[] Cars;
-	private int GamesPlayed,HighScore,DistanceCovered,Coins,LevelNo;
+	private int GamesPlayed,HighScore,DistanceCovered,Coins,SelectedCar;
 	public Text C;
 	//AdMob
 	public GameObject Ads;
@@ -40,7 +40,7 @@ public class MainMenu : MonoBehaviour {
 		// WVideo is reset to 0 on every main menu start.
 		PlayerPrefs.SetInt ("WVideo", 0);
 		Coins = PlayerPrefs.GetInt ("Coins",0);
-		C.GetComponent<Text> ().text = Coins.ToString ();
+		C.text = Coins.ToString ();
 		// The analytics and ads objects may be absent from the scene, so each use is null-checked.
 		if (GAV4 != null) {
 			GAV4.GetComponent<GoogleAnalyticsV4> ().StartSession ();
@@ -84,7 +84,7 @@ public class MainMenu : MonoBehaviour {
 		if (Input.GetKeyUp (KeyCode.Escape)) {
 			Exit ();
 		}
-		LevelNo = PlayerPrefs.GetInt ("Car_Selected");
+		SelectedCar = PlayerPrefs.GetInt ("Car_Selected");
 
 	}
 	public void Start_Btn()
