@@ -44,7 +44,7 @@ public class CarDestroyer : MonoBehaviour
 
 			OtherBody = Other.gameObject;
 
-			GameManager.gameObject.GetComponent<GameManager>().MakePatch();
+			GameManager.GetComponent<GameManager>().MakePatch();
 
 		}
 

@@ -24,7 +24,7 @@ public class CarPusher : MonoBehaviour {
 	void Update () {
 
         // While shielded, neither the lift nor the tilt runs, though the timed resets still fire.
-        if (Car.gameObject.GetComponent<Car_Controller>().Sheild == false)
+        if (Car.GetComponent<Car_Controller>().Sheild == false)
         {
             
 

@@ -57,7 +57,7 @@ public class CarRamp : MonoBehaviour
 
 
             // Snaps the car to this trigger's height on every player entry, not only the first.
-            Car.gameObject.transform.position = new Vector3(Car.transform.position.x, gameObject.transform.position.y, Car.transform.position.z);
+            Car.transform.position = new Vector3(Car.transform.position.x, gameObject.transform.position.y, Car.transform.position.z);
 
 
         }

@@ -280,7 +280,7 @@ public GameObject MonsterTruck;
                 }
             }
                 Speed = 50;
-                gameObject.GetComponent<EnemyCarAI>().CancelInvoke("DecreaseSpeed");
+                CancelInvoke("DecreaseSpeed");
                 Invoke("DecreaseSpeed", 0.3f);
           
 
