@@ -8,7 +8,7 @@ public class CheckPoint_Extended : MonoBehaviour {
     public GameObject CheckPoint;
     public GameObject GameManager;
     private int Time_E;
-    private int Num;
+    private int CallCount;
     public AudioClip SoundEffect1;
 
     // Use this for initialization
@@ -30,12 +30,12 @@ public class CheckPoint_Extended : MonoBehaviour {
     /// </summary>
     public void TimeExtention()
     {
-        if (Num == 0)
+        if (CallCount == 0)
         {
             // The cast drops the fraction, so 23.9 seconds displays as 23.
             Time_E = (int)CheckPoint.GetComponent<CheckPoint>().GameManager.GetComponent<GameManager>().RemainingTime;
             TimeExtended.text = "Time Extended..\n" + Time_E + " Secs";
-            Num++;
+            CallCount++;
 
             gameObject.GetComponent<AudioSource>().PlayOneShot(SoundEffect1);
             GameManager.GetComponent<GameManager>().Dis_Measured = true;
@@ -46,7 +46,7 @@ public class CheckPoint_Extended : MonoBehaviour {
         {
 
             TimeExtended.text = "CheckPoint";
-            Num = 0;
+            CallCount = 0;
             gameObject.SetActive(false); 
 
         }
